@@ -27,7 +27,9 @@ namespace TalviVio.Tests
             string html = Render(picker);
 
             Assert.Contains(".dateTimePicker { BEHAVIOR: url(calendar.htc) }", html);
-            Assert.Matches("<input[^>]*readonly[^>]*class=\"dateTimePicker\"", html);
+            string box = Regex.Match(html, "<input[^>]*>").Value;
+            Assert.Contains("readonly=\"readonly\"", box);
+            Assert.Contains("class=\"dateTimePicker\"", box);
             string[] lists = Regex.Split(html, "</select>");
             Assert.Equal(3, lists.Length);
             Assert.Equal(24, Regex.Matches(lists[0], "<option").Count);

@@ -136,7 +136,7 @@ namespace TalviVio
         {
             this.Controls.Clear();
             _textBox = new TextBox();
-            _textBox.ReadOnly = true;
+            _textBox.Attributes["readonly"] = "readonly";
             _textBox.CssClass = "dateTimePicker";
             _textBox.Width = System.Web.UI.WebControls.Unit.Pixel(80);
 
