@@ -111,10 +111,10 @@ namespace TalviVio
                 this.EnsureChildControls();
                 string strText;
                 strText = Convert.ToDateTime(value).ToString("yyyy-MM-dd HH:mm", DateTimeFormatInfo.InvariantInfo);
-                _textBox.Text = strText.Substring(0, 10).ToString();
-                _drpHour.SelectedIndex = _drpHour.Items.IndexOf(_drpHour.Items.FindByValue(strText.Substring(11, 2).ToString()));
+                _textBox.Text = strText.Substring(0, 10);
+                _drpHour.SelectedIndex = _drpHour.Items.IndexOf(_drpHour.Items.FindByValue(strText.Substring(11, 2)));
 
-                _drpMin.SelectedIndex = _drpMin.Items.IndexOf(_drpMin.Items.FindByValue(strText.Substring(14, 2).ToString()));
+                _drpMin.SelectedIndex = _drpMin.Items.IndexOf(_drpMin.Items.FindByValue(strText.Substring(14, 2)));
             }
         }
         /// <summary>
